@@ -3,7 +3,6 @@
 namespace WebApplication1
 {
     using Syncfusion.JavaScript;
-    using Syncfusion.JavaScript.DataSources;
     using Syncfusion.JavaScript.Web;
     using System;
     using System.Collections.Generic;
