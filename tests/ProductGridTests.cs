@@ -29,8 +29,8 @@ namespace WebApplication1.Tests
             {
                 try
                 {
-                    if (new HttpClient().GetAsync(PageUrl).Result.IsSuccessStatusCode)
-                        return;
+                    new HttpClient().GetStringAsync(PageUrl).Wait();
+                    return;
                 }
                 catch (AggregateException) when (DateTime.Now < end && !this.site.HasExited)
                 {
@@ -48,10 +48,6 @@ namespace WebApplication1.Tests
     {
         private const string Grid = "ctl00$ContentPlaceHolder1$ProductGrid";
         private readonly HttpClient session = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
-
-        public ProductGridTests(SiteFixture site)
-        {
-        }
 
         /// <summary>
         /// The grid's rows, each its input values joined by spaces; the empty add row is left out.
@@ -118,7 +114,7 @@ namespace WebApplication1.Tests
         {
             this.Get();
             this.Post("endDelete", "{\"Productcode\":10002,\"Productname\":\"ANATR\",\"status\":\"new\"}");
-            Assert.Equal(Seeded, new ProductGridTests(null).Get());
+            Assert.Equal(Seeded, new ProductGridTests().Get());
         }
     }
 }
