@@ -61,15 +61,15 @@ namespace Syncfusion.JavaScript.Web
             foreach (PropertyInfo field in this.fields)
                 writer.Write("<th>" + HttpUtility.HtmlEncode(field.Name) + "</th>");
             writer.Write("</tr>");
+            string buttons = this.Button("endEdit", "Update") + this.Button("endDelete", "Delete");
             foreach (object row in this.rows)
-                this.RenderRow(writer, row, "<button type=\"button\" onclick=\"" + this.Post("endEdit") + "\">Update</button>"
-                    + "<button type=\"button\" onclick=\"" + this.Post("endDelete") + "\">Delete</button>");
-            this.RenderRow(writer, null, "<button type=\"button\" onclick=\"" + this.Post("endAdd") + "\">Add</button>");
+                this.RenderRow(writer, row, buttons);
+            this.RenderRow(writer, null, this.Button("endAdd", "Add"));
         }
 
-        private string Post(string eventType)
+        private string Button(string eventType, string label)
         {
-            return "gridPost(this, '" + this.UniqueID + "', '" + eventType + "')";
+            return "<button type=\"button\" onclick=\"gridPost(this, '" + this.UniqueID + "', '" + eventType + "')\">" + label + "</button>";
         }
 
         /// <summary>
