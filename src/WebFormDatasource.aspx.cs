@@ -138,9 +138,11 @@ namespace WebApplication1
                     if (keyval.Key == "Productcode")
                     {
                         // The key is matched with a direct int cast, so the grid must send the
-                        // code as a boxed int. If no row has that code, res is null and the next
-                        // line throws.
+                        // code as a boxed int. If no row has that code any more, the edit is dropped
+                        // and the list stays unchanged.
                         res = _dialog.Where(d => d.Productcode == (int)keyval.Value).FirstOrDefault();
+                        if (res == null)
+                            break;
                         res.Productcode = Convert.ToInt32(keyval.Value);
                     }
                     else if (keyval.Key == "Productname")

@@ -88,9 +88,12 @@ namespace WebApplication1.Tests
         [Fact]
         public void EditChangesOnlyThatProduct()
         {
+            string edit = "{\"Productcode\":10002,\"Productname\":\"BERGS\",\"status\":\"completed\"}";
             this.Get();
-            Assert.Equal(new[] { "10001 ALFKI completed", "10002 BERGS completed", "10003 WERSDD process" },
-                this.Post("endEdit", "{\"Productcode\":10002,\"Productname\":\"BERGS\",\"status\":\"completed\"}"));
+            Assert.Equal(new[] { "10001 ALFKI completed", "10002 BERGS completed", "10003 WERSDD process" }, this.Post("endEdit", edit));
+            // A product deleted meanwhile, e.g. from another tab, is not brought back or changed by a late edit.
+            this.Post("endDelete", edit);
+            Assert.Equal(new[] { "10001 ALFKI completed", "10003 WERSDD process" }, this.Post("endEdit", edit));
         }
 
         [Fact]
