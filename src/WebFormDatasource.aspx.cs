@@ -77,7 +77,7 @@ namespace WebApplication1
         {
             // The three sample rows are seeded only when the session holds no list; after that the
             // session copy is reused as-is.
-            if ((List<Products>)Session["DialogDataSource"] == null)
+            if (Session["DialogDataSource"] == null)
             {
                 product.Add(new Products(10001, "ALFKI","completed"));
                 product.Add(new Products(10002, "ANATR","new"));
